@@ -5,6 +5,7 @@ namespace telmeren.Keyboard
     using System.Drawing;
     using System.Runtime.InteropServices;
     using System.Windows.Forms;
+    using telmeren.WinForms.Controls;
 
     /// <summary>
     /// Touch keyboard form that sends keystrokes with SendKeys to whatever window holds focus.

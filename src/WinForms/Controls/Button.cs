@@ -142,11 +142,12 @@ public class Button : System.Windows.Forms.Button
 		get {
 			return this.selected;
 		}
-		// Only stores the flag and repaints, which adds or removes the frame that DrawSelected
-		// draws.
+		// Stores the flag and repaints, which adds or removes the frame that DrawSelected draws,
+		// then raises SelectedChanged.
 		set {
 			this.selected = value;
 			this.Invalidate();
+			this.OnSelectedChanged();
 		}
 	}
 

@@ -15,6 +15,7 @@ using System.Linq;
 using System.Linq.Expressions;
 using System.Threading;
 using System.Windows.Forms;
+using telmeren.Keyboard;
 
 namespace telmeren.WinForms.Controls
 {

@@ -88,7 +88,7 @@ namespace telmeren.WinForms.Controls
         #endregion
 
         public delegate void ValueChangedEventHandler(object sender, System.EventArgs e);
-        private System.Collections.IContainer components = null;
+        private System.ComponentModel.IContainer components = null;
 
         #region Free
         /// <summary>
@@ -404,9 +404,12 @@ namespace telmeren.WinForms.Controls
             e.Graphics.InterpolationMode = System.Drawing.Drawing2D.InterpolationMode.Bicubic;
             e.Graphics.SmoothingMode = SmoothingMode.AntiAlias;
 
-            // Lines are drawn first so the row text paints over them.
+            // The background goes under everything, the lines under the row text, and the
+            // centre band last, over the rows.
+            DrawBackGround(e.Graphics);
             DrawCenterLines(e.Graphics);
             DrawValues(e.Graphics);
+            DrawCenter(e.Graphics);
         }
         #endregion
 
