@@ -28,7 +28,7 @@ static class Program
         button.Click += (s, e) => Console.WriteLine("button: click");
 
         var check = new CheckButton { Location = new Point(100, 40), Size = new Size(80, 40), Text = "Check" };
-        check.Click += (s, e) => Console.WriteLine("check: " + check.Selected);
+        check.SelectedChanged += sender => Console.WriteLine("check: " + check.Selected);
 
         var length = DataRanges.MaleEurope.Length;
         var first = (int)Math.Ceiling(length.Min);
