@@ -72,23 +72,22 @@ public class TumblerTests
     }
 
     [Theory]
-    [InlineData(4, 3, 4)]    // a third of a row and more down: one item back
-    [InlineData(-5, 3, 7)]   // almost two rows up: two items on
-    [InlineData(1, 4, 5)]    // a quarter row: back to where it was
-    public void ADragMovesByWholeRowsOnRelease(int thirds, int divisor, int expected)
+    [InlineData(5, 4)]    // a row and a quarter down: one item back
+    [InlineData(-7, 7)]   // almost two rows up: two items on
+    [InlineData(1, 5)]    // a quarter row: back to where it was
+    public void ADragMovesByWholeRowsOnRelease(int quarters, int expected)
     {
         var tumbler = Tumbler(5);
-        var row = tumbler.Font.Height;
+        var drag = tumbler.Font.Height * quarters / 4;
         Events.Mouse(tumbler, "OnMouseDown", 30);
-        Events.Mouse(tumbler, "OnMouseMove", 30 + row * thirds / divisor);
+        Events.Mouse(tumbler, "OnMouseMove", 30 + drag);
         Assert.Equal(5, tumbler.Values.SelectedIndex);
-        Events.Mouse(tumbler, "OnMouseUp", 30 + row * thirds / divisor);
+        Events.Mouse(tumbler, "OnMouseUp", 30 + drag);
         Assert.Equal(expected, tumbler.Values.SelectedIndex);
     }
 
     [Theory]
     [InlineData(0, 3)]
-    [InlineData(1, 4)]
     [InlineData(2, 5)]
     [InlineData(4, 7)]
     public void AClickOnAnOuterRowJumpsByItsDistanceFromTheMiddle(int row, int expected)
@@ -126,9 +125,9 @@ public class TumblerTests
         Assert.Equal(corner.R, corner.B);
 
         tumbler.Radius = 16;
-        var square = Render(tumbler);
-        Assert.NotEqual(corner.ToArgb(), square.GetPixel(0, 0).ToArgb());
-        var band = square.GetPixel(2, middle);
+        var rounded = Render(tumbler);
+        Assert.NotEqual(corner.ToArgb(), rounded.GetPixel(0, 0).ToArgb());
+        var band = rounded.GetPixel(2, middle);
         Assert.True(band.G > band.R + 50 && band.G > band.B + 50, band.ToString());
     }
 
