@@ -19,7 +19,13 @@ public class KeyboardTests
         var box = new TextBox();
         host.Controls.Add(box);
         host.Show();
-        Application.DoEvents();
+        // Mono's SendKeys types only into the active form, which the window manager may not have made it yet.
+        for (int i = 0; i < 100 && Form.ActiveForm != host; i++)
+        {
+            host.Activate();
+            Application.DoEvents();
+            System.Threading.Thread.Sleep(50);
+        }
         using var keyboard = new Keyboard { FocusedControl = box };
 
         Press(keyboard, "key_top_1");
