@@ -47,6 +47,7 @@ static class Program
         {
             keyboard.FocusedControl = name;
             keyboard.Show(form);
+            form.Activate();
         };
         Application.Run(form);
     }
