@@ -1,3 +1,4 @@
+using System;
 using System.Linq;
 using System.Windows.Forms;
 using telmeren.Keyboard;
@@ -94,6 +95,42 @@ public class KeyboardTests
         keyboard.FocusedControl = new TextBox();
         Assert.Equal(KeyState.shift, Key(keyboard, "key_shift").State);
         Assert.Equal("<top 1 shift>", Key(keyboard, "key_top_1").Value);
+    }
+
+    [Fact]
+    public void CloseKeyDragsTheKeyboardOnlyWhileTheButtonIsDown()
+    {
+        using var keyboard = new Keyboard();
+        var close = Key(keyboard, "key_close");
+        var move = new MouseEventArgs(MouseButtons.Left, 0, 20, -30, 0);
+        int left = keyboard.Left, top = keyboard.Top;
+
+        Events.Raise(close, "OnMouseMove", move);
+        Assert.Equal((left, top), (keyboard.Left, keyboard.Top));
+
+        Events.Raise(close, "OnMouseDown", move);
+        Events.Raise(close, "OnMouseMove", move);
+        Assert.Equal((left + 20, top - 30), (keyboard.Left, keyboard.Top));
+
+        Events.Raise(close, "OnMouseUp", move);
+        Events.Raise(close, "OnMouseMove", move);
+        Assert.Equal((left + 20, top - 30), (keyboard.Left, keyboard.Top));
+    }
+
+    [Fact]
+    public void DoubleClickOnTheCloseKeyClosesTheForms()
+    {
+        using var host = new Form();
+        host.Show();
+        using var keyboard = new Keyboard();
+        keyboard.Show(host);
+        Application.DoEvents();
+
+        Events.Raise(Key(keyboard, "key_close"), "OnDoubleClick", EventArgs.Empty);
+        Application.DoEvents();
+
+        Assert.False(host.Visible);
+        Assert.False(keyboard.Visible);
     }
 
     [Fact]
