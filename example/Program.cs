@@ -47,7 +47,6 @@ static class Program
         {
             keyboard.FocusedControl = name;
             keyboard.Show(form);
-            form.Activate();
         };
         Application.Run(form);
     }
