@@ -28,6 +28,15 @@ public class KeyTests
         key.ValueCaps = null;
         key.State = KeyState.caps;
         Assert.Equal("A", key.Value);
+        key.ValueShift = null;
+        Assert.Equal("a", key.Value);
+    }
+
+    [Fact]
+    public void ANewKeyIsFilledWithItsButtonColour()
+    {
+        var key = new Key();
+        Assert.Equal(key.ButtonColor.ToArgb(), TumblerTests.Render(key).GetPixel(30, 15).ToArgb());
     }
 
     [Fact]

@@ -82,7 +82,7 @@ public class KeyboardTests
         Assert.Equal(KeyState.shift, Key(keyboard, "key_shift").State);
 
         Press(keyboard, "key_num");
-        Assert.Equal("<mid 4>", Key(keyboard, "key_mid_4").Value);
+        Assert.Equal("<mid 4 shift>", Key(keyboard, "key_mid_4").Value);
     }
 
     [Fact]

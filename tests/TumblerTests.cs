@@ -32,7 +32,9 @@ public class TumblerTests
         data.SelectedIndex = -3;
         Assert.Equal(0, data.SelectedIndex);
         Assert.Equal(2, raised);
-        Assert.Equal(-1, new Tumbler.Data(new List<int>()).SelectedIndex);
+        var empty = new Tumbler.Data(new List<int>());
+        Assert.Equal(-1, empty.SelectedIndex);
+        Assert.Null(new Tumbler { Values = empty }.Value);
     }
 
     [Fact]
@@ -69,6 +71,19 @@ public class TumblerTests
         Assert.Equal(6, tumbler.Values.SelectedIndex);
         Events.Mouse(tumbler, "OnMouseWheel", 0, 120);
         Assert.Equal(5, tumbler.Values.SelectedIndex);
+    }
+
+    [Fact]
+    public void WithoutValuesTheWheelADragAndAClickChangeNothing()
+    {
+        var tumbler = new Tumbler { Values = null };
+        Events.Mouse(tumbler, "OnMouseWheel", 0, -120);
+        Events.Mouse(tumbler, "OnMouseDown", 30);
+        Events.Mouse(tumbler, "OnMouseMove", 60);
+        Events.Mouse(tumbler, "OnMouseUp", 60);
+        Events.Mouse(tumbler, "OnMouseDown", 1);
+        Events.Mouse(tumbler, "OnMouseUp", 1);
+        Assert.Null(tumbler.Value);
     }
 
     [Theory]
@@ -109,6 +124,7 @@ public class TumblerTests
         tumbler.Height = 500;
         Assert.Equal(tumbler.Font.Height * 5, tumbler.Height);
         tumbler.NVisibleItems = 3;
+        Assert.Equal(tumbler.Font.Height * 3, tumbler.Height);
         tumbler.Font = new Font(tumbler.Font.FontFamily, 20);
         Assert.Equal(tumbler.Font.Height * 3, tumbler.Height);
     }
@@ -131,7 +147,7 @@ public class TumblerTests
         Assert.True(band.G > band.R + 50 && band.G > band.B + 50, band.ToString());
     }
 
-    static Bitmap Render(Control control)
+    internal static Bitmap Render(Control control)
     {
         var bitmap = new Bitmap(control.Width, control.Height);
         control.DrawToBitmap(bitmap, new Rectangle(Point.Empty, control.Size));

@@ -244,6 +244,8 @@ namespace telmeren.Keyboard
             else
             {
                 key_num.State = KeyState.normal;
+                // Leaving num mode gives the keys back the shift key's state, not plain normal.
+                Key_StateChanged(key_shift, EventArgs.Empty);
             }
 
             ResumeLayout();

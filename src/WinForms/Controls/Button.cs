@@ -111,7 +111,7 @@ public class Button : System.Windows.Forms.Button
 	}
 
 	[System.ComponentModel.Browsable(true)]
-	[System.ComponentModel.DefaultValue(typeof(System.Drawing.Color), "CornflowerBlue")]
+	[System.ComponentModel.DefaultValue(typeof(System.Drawing.Color), "Silver")]
 	[System.ComponentModel.Category("Appearance")]
 	public System.Drawing.Color ButtonColor { get; set; }
 
@@ -182,7 +182,7 @@ public class Button : System.Windows.Forms.Button
 	/// 0.95.
 	/// </summary>
 	[System.ComponentModel.Browsable(true)]
-	[System.ComponentModel.DefaultValue(86)]
+	[System.ComponentModel.DefaultValue(95)]
 	[System.ComponentModel.Category("Appearance")]
 	public int ImageAlpha {
 		get {
@@ -196,7 +196,7 @@ public class Button : System.Windows.Forms.Button
 	int imageAlpha;
 
 	[System.ComponentModel.Browsable(true)]
-	[System.ComponentModel.DefaultValue(100)]
+	[System.ComponentModel.DefaultValue(95)]
 	[System.ComponentModel.Category("Appearance")]
 	public int ImageScale {
 		get {
@@ -330,7 +330,9 @@ public class Button : System.Windows.Forms.Button
 	{
 		// A disabled face is plain gray, whatever ButtonColor is.
 		if (this.Enabled) {
-			this.PaintShape(g, new System.Drawing.SolidBrush(this.ButtonColor), this.centerRect);
+			using (System.Drawing.SolidBrush b = new System.Drawing.SolidBrush(this.ButtonColor)) {
+				this.PaintShape(g, b, this.centerRect);
+			}
 		} else {
 			using (System.Drawing.SolidBrush b = new System.Drawing.SolidBrush(System.Drawing.Color.Gray)) {
 				this.PaintShape(g, b, this.centerRect);
@@ -340,7 +342,7 @@ public class Button : System.Windows.Forms.Button
 
 	protected virtual void DrawImage(System.Drawing.Graphics g)
 	{
-		System.Drawing.Bitmap bitmap = (System.Drawing.Bitmap)base.Image;
+		System.Drawing.Image bitmap = base.Image;
 		System.Drawing.Imaging.ColorMatrix newColorMatrix;
 		// When disabled, each output channel gets 0.299 R + 0.587 G + 0.114 B (the standard luma
 		// weights), which gives grayscale. In both branches the fourth row scales alpha by
@@ -362,7 +364,7 @@ public class Button : System.Windows.Forms.Button
 				new float[5] { 0f, 0f, 0f, 0f, 1f }
 			});
 		}
-		System.Drawing.Imaging.ImageAttributes imageAttr = new System.Drawing.Imaging.ImageAttributes();
+		using System.Drawing.Imaging.ImageAttributes imageAttr = new System.Drawing.Imaging.ImageAttributes();
 		imageAttr.SetColorMatrix(newColorMatrix, System.Drawing.Imaging.ColorMatrixFlag.Default, System.Drawing.Imaging.ColorAdjustType.Bitmap);
 		// Starts from ImageScale percent of centerRect, then shrinks whichever side would break
 		// the image's aspect ratio. Example: with centerRect 39x39, ImageScale 95 and a 200x100
@@ -420,7 +422,7 @@ public class Button : System.Windows.Forms.Button
 			break;
 		}
 		System.Drawing.RectangleF rectangleF = new System.Drawing.RectangleF(x, y, val, val2);
-		// The whole source bitmap is scaled into a destination rounded to whole pixels, passing
+		// The whole source image is scaled into a destination rounded to whole pixels, passing
 		// through the color matrix.
 		g.DrawImage(bitmap, System.Drawing.Rectangle.Round(rectangleF), 0, 0, bitmap.Width, bitmap.Height, System.Drawing.GraphicsUnit.Pixel, imageAttr);
 	}
@@ -429,7 +431,7 @@ public class Button : System.Windows.Forms.Button
 	{
 		// Long text is cut with an ellipsis. HotkeyPrefix.Show draws an ampersand in Text as an
 		// underline under the next character.
-		System.Drawing.StringFormat format = new System.Drawing.StringFormat(System.Drawing.StringFormat.GenericDefault)
+		using System.Drawing.StringFormat format = new System.Drawing.StringFormat(System.Drawing.StringFormat.GenericDefault)
 		{
 			Trimming = System.Drawing.StringTrimming.EllipsisCharacter
 		};
@@ -487,7 +489,9 @@ public class Button : System.Windows.Forms.Button
 			if (this.ShapeType == Shape.Round) {
 				g.DrawEllipse(pen, rectangle);
 			} else {
-				g.DrawPath(pen, Button.GetRoundRect(g, rectangle, this.CornerRadius));
+				using (GraphicsPath path = Button.GetRoundRect(g, rectangle, this.CornerRadius)) {
+					g.DrawPath(pen, path);
+				}
 			}
 		}
 	}

@@ -104,8 +104,9 @@ namespace telmeren.WinForms.Controls
         public Key()
         {
             // Turns on double buffering, sets a 60 by 60 size and hooks the mouse enter and leave
-            // handlers that drive the hover colour.
+            // handlers that drive the hover colour; the fill starts in the normal colour.
             InitializeComponent();
+            m_ButtonColorCurrent = m_ButtonColor;
         }
 
         void Key_MouseEnter(object sender, EventArgs e)
@@ -199,14 +200,14 @@ namespace telmeren.WinForms.Controls
                             value = m_ValueNormal;
                         }
                         break;
-                    // Caps falls back to the shift value, not the normal one, and returns
-                    // ValueShift as it is even when that is null or empty.
+                    // Caps falls back to the shift value, and to the normal one when that is null
+                    // or empty too.
                     case KeyState.caps:
                         if (!string.IsNullOrEmpty(m_ValueCaps))
                         {
                             value = m_ValueCaps;
                         }
-                        else
+                        else if (!string.IsNullOrEmpty(m_ValueShift))
                         {
                             value = m_ValueShift;
                         }
@@ -447,7 +448,7 @@ namespace telmeren.WinForms.Controls
             Graphics graphics = e.Graphics;
 
             graphics.SmoothingMode = SmoothingMode.HighQuality;
-            GraphicsPath path = new GraphicsPath();
+            using GraphicsPath path = new GraphicsPath();
 
             // Four quarter arcs go clockwise from the top-left corner, starting at 180, -90, 0 and
             // 90 degrees, each of about diameter 2 times Radius; the first arc starts half the
@@ -461,18 +462,21 @@ namespace telmeren.WinForms.Controls
             path.CloseFigure();
 
             // border
-            graphics.FillPath(new SolidBrush(m_ButtonColorCurrent), path);
+            using SolidBrush fill = new SolidBrush(m_ButtonColorCurrent);
+            graphics.FillPath(fill, path);
             // The outline is drawn after the fill so it sits on top of it; the pen is centred on
             // the path, with half its width on each side.
-            graphics.DrawPath(new Pen(m_OutlineColor, m_OutlineWidth), path);
+            using Pen outline = new Pen(m_OutlineColor, m_OutlineWidth);
+            graphics.DrawPath(outline, path);
 
             // text
             SizeF sizeval = e.Graphics.MeasureString(this.Value, this.Font);
+            using SolidBrush textBrush = new SolidBrush(this.ForeColor);
             // Centred by subtracting the measured text size from the control size. Example: a 60
             // pixel key with text 20 wide draws at x = (60 - 20) / 2 = 20.
             e.Graphics.DrawString(this.Value,                   // text to draw
                                     this.Font,                     // font
-                                    new SolidBrush(this.ForeColor), // color/brush
+                                    textBrush,                     // color/brush
                                     new PointF((Width - sizeval.Width) / 2, (Height - sizeval.Height) / 2));
         }
 

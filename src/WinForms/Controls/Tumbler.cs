@@ -49,8 +49,8 @@ namespace telmeren.WinForms.Controls
         /// </summary>
         private System.Drawing.Color n_colCenterColor = System.Drawing.Color.Green;
         /// <summary>
-        /// Assigned directly rather than through the Values setter, so no handler is attached to
-        /// it. ValueChanged is raised only for a Data object assigned through Values.
+        /// Assigned directly rather than through the Values setter; the constructor attaches its
+        /// handler, so ValueChanged is raised for this default list too.
         /// </summary>
         private Data n_dValues = new(new List<int>() { 1, 2, 3, 4, 5, 6, 7, 8, 9, 10, });
         /// <summary>
@@ -101,15 +101,15 @@ namespace telmeren.WinForms.Controls
             n_nVisibleItems = 5;
             n_nHeight = Font.Height * n_nVisibleItems;
             Radius = 16;
+            n_dValues.SelectedIndexChanged += new Data.SelectedIndexChangedEventHandler(_dValues_SelectedIndexChanged);
         }
 
         #endregion
 
         #region Properties
         /// <summary>
-        /// Setting this recomputes the target height, but the control's Height changes only when a
-        /// size change reaches OnSizeChanged, which snaps it to the new value. Reassigning Width
-        /// here can trigger that.
+        /// Setting this recomputes the target height and sets Height to it, refits the width and
+        /// repaints, so the middle row follows the new count.
         /// </summary>
         public int NVisibleItems
         {
@@ -123,6 +123,8 @@ namespace telmeren.WinForms.Controls
                 {
                     Width = (int)Values.FitWidth(Font);
                 }
+                Height = n_nHeight;
+                Invalidate();
             }
         }
         /// <summary>
@@ -274,7 +276,7 @@ namespace telmeren.WinForms.Controls
             n_rOutputRectangle = ClientRectangle;
             n_rOutputRectangle.Inflate(new SizeF(-1, -1));
 
-            base.OnResize(e);
+            base.OnSizeChanged(e);
 
         }
 
@@ -294,6 +296,10 @@ namespace telmeren.WinForms.Controls
         protected override void OnMouseWheel(MouseEventArgs e)
         {
             base.OnMouseWheel(e);
+            if (Values == null)
+            {
+                return;
+            }
             // A positive delta (wheel turned away from the user) moves to the previous item. Each
             // notification moves exactly one item whatever the delta size, and the clamp in
             // SelectedIndex stops at both ends.
@@ -317,8 +323,9 @@ namespace telmeren.WinForms.Controls
         /// <param name="e">The event that describes arguments.</param>
         protected override void OnMouseDown(System.Windows.Forms.MouseEventArgs e)
         {
-            // Starts a drag; every later move until release is measured from this point.
-            n_bAnimation = true;
+            // Starts a drag; every later move until release is measured from this point. Without
+            // Data there is nothing to drag or click.
+            n_bAnimation = Values != null;
             n_pAnimationMouseDown = new System.Drawing.Point(e.X, e.Y);
             base.OnMouseDown(e);
         }
@@ -482,7 +489,7 @@ namespace telmeren.WinForms.Controls
                 {
                     // Long text is cut with an ellipsis, and trailing spaces count in the measured
                     // width used for alignment.
-                    var format = new System.Drawing.StringFormat(System.Drawing.StringFormat.GenericDefault);
+                    using var format = new System.Drawing.StringFormat(System.Drawing.StringFormat.GenericDefault);
                     format.Trimming = System.Drawing.StringTrimming.EllipsisCharacter;
                     format.FormatFlags |= System.Drawing.StringFormatFlags.MeasureTrailingSpaces;
                     format.FormatFlags ^= System.Drawing.StringFormatFlags.LineLimit;
@@ -539,7 +546,8 @@ namespace telmeren.WinForms.Controls
         protected virtual void DrawCenter(Graphics g)
         {
             var rect = new RectangleF(0, (int)(n_nHeight / 2) - ((int)Font.Height / 2), Width, Font.Height);
-            g.FillRectangle(new SolidBrush(Color.FromArgb(125, n_colCenterColor)), rect);
+            using var brush = new SolidBrush(Color.FromArgb(125, n_colCenterColor));
+            g.FillRectangle(brush, rect);
         }
 
         /// <summary>
@@ -549,8 +557,9 @@ namespace telmeren.WinForms.Controls
         /// </summary>
         protected virtual void DrawCenterLines(Graphics g)
         {
-            g.DrawLine(new Pen(this.ForeColor), new PointF(0, (int)(n_nHeight / 2) - ((int)Font.Height / 2)), new PointF(Width, (int)(n_nHeight / 2) - ((int)Font.Height / 2)));
-            g.DrawLine(new Pen(this.ForeColor), new PointF(0, (int)(n_nHeight / 2) + ((int)Font.Height / 2)), new PointF(Width, (int)(n_nHeight / 2) + ((int)Font.Height / 2)));
+            using var pen = new Pen(this.ForeColor);
+            g.DrawLine(pen, new PointF(0, (int)(n_nHeight / 2) - ((int)Font.Height / 2)), new PointF(Width, (int)(n_nHeight / 2) - ((int)Font.Height / 2)));
+            g.DrawLine(pen, new PointF(0, (int)(n_nHeight / 2) + ((int)Font.Height / 2)), new PointF(Width, (int)(n_nHeight / 2) + ((int)Font.Height / 2)));
         }
 
         protected override void Dispose(bool disposing)
@@ -631,7 +640,8 @@ namespace telmeren.WinForms.Controls
 
             public object SelectedValue
             {
-                get { return Values[SelectedIndex]; }
+                // An empty list has index -1 and no selected value.
+                get { return SelectedIndex < 0 ? null : Values[SelectedIndex]; }
             }
 
             private int n_nSelected;
