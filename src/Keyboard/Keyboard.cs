@@ -158,8 +158,7 @@ namespace telmeren.Keyboard
         {
             // keeps the keyboard from taking the focus away from the control being typed into
             var handle = Handle;
-            var exstyle = GWL_EXSTYLE;
-            _ = SetWindowLong(handle, exstyle, GetWindowLong(handle, exstyle) | WS_EX_NOACTIVATE);
+            _ = SetWindowLong(handle, GWL_EXSTYLE, GetWindowLong(handle, GWL_EXSTYLE) | WS_EX_NOACTIVATE);
 
             // Set form's start position and location
             StartPosition = FormStartPosition.Manual;
@@ -207,7 +206,7 @@ namespace telmeren.Keyboard
             }
             catch
             {
-                // just cin't close
+                // just can't close
             }
         }
 
@@ -251,7 +250,7 @@ namespace telmeren.Keyboard
             ResumeLayout();
         }
 
-        private void Key_StateChanged(object sender, EventArgs ee)
+        private void Key_StateChanged(object sender, EventArgs e)
         {
             foreach (var control in Controls)
             {

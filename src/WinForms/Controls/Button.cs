@@ -79,27 +79,27 @@ public class Button : System.Windows.Forms.Button
     {
 		add
 		{
-			SelectedChangedEventHandler SelectedChangedHandler = this.SelectedChangedHandler;
-			SelectedChangedEventHandler eventHandler;
+			SelectedChangedEventHandler current = this.SelectedChangedHandler;
+			SelectedChangedEventHandler expected;
 			do
 			{
-				eventHandler = SelectedChangedHandler;
-				SelectedChangedEventHandler value2 = (SelectedChangedEventHandler)System.Delegate.Combine(eventHandler, value);
-				SelectedChangedHandler = System.Threading.Interlocked.CompareExchange(ref this.SelectedChangedHandler, value2, eventHandler);
+				expected = current;
+				SelectedChangedEventHandler updated = (SelectedChangedEventHandler)System.Delegate.Combine(expected, value);
+				current = System.Threading.Interlocked.CompareExchange(ref this.SelectedChangedHandler, updated, expected);
 			}
-			while ((object)SelectedChangedHandler != eventHandler);
+			while ((object)current != expected);
 		}
 		remove
 		{
-			SelectedChangedEventHandler SelectedChangedHandler = this.SelectedChangedHandler;
-			SelectedChangedEventHandler eventHandler;
+			SelectedChangedEventHandler current = this.SelectedChangedHandler;
+			SelectedChangedEventHandler expected;
 			do
 			{
-				eventHandler = SelectedChangedHandler;
-				SelectedChangedEventHandler value2 = (SelectedChangedEventHandler)System.Delegate.Remove(eventHandler, value);
-				SelectedChangedHandler = System.Threading.Interlocked.CompareExchange(ref this.SelectedChangedHandler, value2, eventHandler);
+				expected = current;
+				SelectedChangedEventHandler updated = (SelectedChangedEventHandler)System.Delegate.Remove(expected, value);
+				current = System.Threading.Interlocked.CompareExchange(ref this.SelectedChangedHandler, updated, expected);
 			}
-			while ((object)SelectedChangedHandler != eventHandler);
+			while ((object)current != expected);
 		}
 	}
 

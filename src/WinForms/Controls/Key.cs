@@ -137,30 +137,30 @@ namespace telmeren.WinForms.Controls
                 // the loop condition fails, and the combine is retried from that value. Adding
                 // null leaves the list as it was, because Delegate.Combine returns the other
                 // operand.
-                OnStateChanged _onStateChanged = onStateChanged;
-                OnStateChanged _onStateChanged2;
+                OnStateChanged current = onStateChanged;
+                OnStateChanged expected;
                 do
                 {
-                    _onStateChanged2 = _onStateChanged;
-                    OnStateChanged value2 = (OnStateChanged)Delegate.Combine(_onStateChanged2, value);
-                    _onStateChanged = Interlocked.CompareExchange(ref onStateChanged, value2, _onStateChanged2);
+                    expected = current;
+                    OnStateChanged updated = (OnStateChanged)Delegate.Combine(expected, value);
+                    current = Interlocked.CompareExchange(ref onStateChanged, updated, expected);
                 }
-                while (_onStateChanged != _onStateChanged2);
+                while (current != expected);
             }
             remove
             {
                 // Same retry loop as add, using Delegate.Remove; removing a handler that is not in
                 // the list yields the same delegate, so the first exchange succeeds and the loop
                 // ends.
-                OnStateChanged _onStateChanged = onStateChanged;
-                OnStateChanged _onStateChanged2;
+                OnStateChanged current = onStateChanged;
+                OnStateChanged expected;
                 do
                 {
-                    _onStateChanged2 = _onStateChanged;
-                    OnStateChanged value2 = (OnStateChanged)Delegate.Remove(_onStateChanged2, value);
-                    _onStateChanged = Interlocked.CompareExchange(ref onStateChanged, value2, _onStateChanged2);
+                    expected = current;
+                    OnStateChanged updated = (OnStateChanged)Delegate.Remove(expected, value);
+                    current = Interlocked.CompareExchange(ref onStateChanged, updated, expected);
                 }
-                while (_onStateChanged != _onStateChanged2);
+                while (current != expected);
             }
         }
 
