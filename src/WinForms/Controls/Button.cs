@@ -342,7 +342,7 @@ public class Button : System.Windows.Forms.Button
 
 	protected virtual void DrawImage(System.Drawing.Graphics g)
 	{
-		System.Drawing.Image bitmap = base.Image;
+		System.Drawing.Image image = base.Image;
 		System.Drawing.Imaging.ColorMatrix newColorMatrix;
 		// When disabled, each output channel gets 0.299 R + 0.587 G + 0.114 B (the standard luma
 		// weights), which gives grayscale. In both branches the fourth row scales alpha by
@@ -352,7 +352,7 @@ public class Button : System.Windows.Forms.Button
 				new float[5] { 0.299f, 0.299f, 0.299f, 0f, 0f },
 				new float[5] { 0.587f, 0.587f, 0.587f, 0f, 0f },
 				new float[5] { 0.114f, 0.114f, 0.114f, 0f, 0f },
-				new float[5] { 0f, 0f, 0f, (float)((float)ImageAlpha / 100f), 0f },
+				new float[5] { 0f, 0f, 0f, ImageAlpha / 100f, 0f },
 				new float[5] { 0f, 0f, 0f, 0f, 1f }
 			});
 		} else {
@@ -360,7 +360,7 @@ public class Button : System.Windows.Forms.Button
 				new float[5] { 1f, 0f, 0f, 0f, 0f },
 				new float[5] { 0f, 1f, 0f, 0f, 0f },
 				new float[5] { 0f, 0f, 1f, 0f, 0f },
-				new float[5] { 0f, 0f, 0f, (float)((float)ImageAlpha / 100f), 0f },
+				new float[5] { 0f, 0f, 0f, ImageAlpha / 100f, 0f },
 				new float[5] { 0f, 0f, 0f, 0f, 1f }
 			});
 		}
@@ -370,61 +370,61 @@ public class Button : System.Windows.Forms.Button
 		// the image's aspect ratio. Example: with centerRect 39x39, ImageScale 95 and a 200x100
 		// image (ratio 2), the box starts at 37.05x37.05. The width stays min(37.05, 74.1) = 37.05
 		// and the height becomes min(37.05, 18.525) = 18.525.
-		float val = (float)this.centerRect.Width * (float)ImageScale / 100f;
-		float val2 = (float)this.centerRect.Height * (float)ImageScale / 100f;
-		float num = (float)base.Image.Width / (float)base.Image.Height;
-		val = (float)System.Math.Min(val, (double)(val2 * num));
-		val2 = (float)System.Math.Min(val2, (double)(val / num));
-		float x = default(float);
-		float y = default(float);
+		float width = this.centerRect.Width * ImageScale / 100f;
+		float height = this.centerRect.Height * ImageScale / 100f;
+		float aspectRatio = (float)base.Image.Width / base.Image.Height;
+		width = System.Math.Min(width, height * aspectRatio);
+		height = System.Math.Min(height, width / aspectRatio);
+		float x;
+		float y;
 		// Positions the fitted box inside centerRect by ImageAlign; any value not listed is
 		// centered.
 		switch (base.ImageAlign) {
 		case System.Drawing.ContentAlignment.BottomCenter:
-			x = this.centerRect.X + (this.centerRect.Width - val) / 2f;
-			y = this.centerRect.Y + this.centerRect.Height - val2;
+			x = this.centerRect.X + (this.centerRect.Width - width) / 2f;
+			y = this.centerRect.Y + this.centerRect.Height - height;
 			break;
 		case System.Drawing.ContentAlignment.BottomLeft:
 			x = this.centerRect.X;
-			y = this.centerRect.Y + this.centerRect.Height - val2;
+			y = this.centerRect.Y + this.centerRect.Height - height;
 			break;
 		case System.Drawing.ContentAlignment.BottomRight:
-			x = this.centerRect.X + this.centerRect.Width - val;
-			y = this.centerRect.Y + this.centerRect.Height - val2;
+			x = this.centerRect.X + this.centerRect.Width - width;
+			y = this.centerRect.Y + this.centerRect.Height - height;
 			break;
 		case System.Drawing.ContentAlignment.MiddleCenter:
-			x = this.centerRect.X + (this.centerRect.Width - val) / 2f;
-			y = this.centerRect.Y + (this.centerRect.Height - val2) / 2f;
+			x = this.centerRect.X + (this.centerRect.Width - width) / 2f;
+			y = this.centerRect.Y + (this.centerRect.Height - height) / 2f;
 			break;
 		case System.Drawing.ContentAlignment.MiddleLeft:
 			x = this.centerRect.X;
-			y = this.centerRect.Y + (this.centerRect.Height - val2) / 2f;
+			y = this.centerRect.Y + (this.centerRect.Height - height) / 2f;
 			break;
 		case System.Drawing.ContentAlignment.MiddleRight:
-			x = this.centerRect.X + this.centerRect.Width - val;
-			y = this.centerRect.Y + (this.centerRect.Height - val2) / 2f;
+			x = this.centerRect.X + this.centerRect.Width - width;
+			y = this.centerRect.Y + (this.centerRect.Height - height) / 2f;
 			break;
 		case System.Drawing.ContentAlignment.TopCenter:
 			y = this.centerRect.Y;
-			x = this.centerRect.X + (this.centerRect.Width - val) / 2f;
+			x = this.centerRect.X + (this.centerRect.Width - width) / 2f;
 			break;
 		case System.Drawing.ContentAlignment.TopLeft:
 			x = this.centerRect.X;
 			y = this.centerRect.Y;
 			break;
 		case System.Drawing.ContentAlignment.TopRight:
-			x = this.centerRect.X + this.centerRect.Width - val;
+			x = this.centerRect.X + this.centerRect.Width - width;
 			y = this.centerRect.Y;
 			break;
 		default:
-			x = this.centerRect.X + (this.centerRect.Width - val) / 2f;
-			y = this.centerRect.Y + (this.centerRect.Height - val2) / 2f;
+			x = this.centerRect.X + (this.centerRect.Width - width) / 2f;
+			y = this.centerRect.Y + (this.centerRect.Height - height) / 2f;
 			break;
 		}
-		System.Drawing.RectangleF rectangleF = new System.Drawing.RectangleF(x, y, val, val2);
+		System.Drawing.RectangleF destination = new System.Drawing.RectangleF(x, y, width, height);
 		// The whole source image is scaled into a destination rounded to whole pixels, passing
 		// through the color matrix.
-		g.DrawImage(bitmap, System.Drawing.Rectangle.Round(rectangleF), 0, 0, bitmap.Width, bitmap.Height, System.Drawing.GraphicsUnit.Pixel, imageAttr);
+		g.DrawImage(image, System.Drawing.Rectangle.Round(destination), 0, 0, image.Width, image.Height, System.Drawing.GraphicsUnit.Pixel, imageAttr);
 	}
 
 	protected virtual void DrawText(System.Drawing.Graphics g)
@@ -502,9 +502,9 @@ public class Button : System.Windows.Forms.Button
 		// Inset and pen width scale with Width/30, truncated. Width 40 gives a 1-pixel inset and a
 		// 2-pixel pen; widths under 30 give no inset and a 1-pixel pen. The frame is always a
 		// plain rectangle, even on a round button.
-		int num = (int)((double)base.Width / 30.0);
-		rectangle.Inflate(-num, -num);
-		using (System.Drawing.Pen pen = new System.Drawing.Pen(System.Drawing.Color.FromArgb(150, this.SelectedColor), num + 1)) {
+		int inset = base.Width / 30;
+		rectangle.Inflate(-inset, -inset);
+		using (System.Drawing.Pen pen = new System.Drawing.Pen(System.Drawing.Color.FromArgb(150, this.SelectedColor), inset + 1)) {
 			g.DrawRectangle(pen, System.Drawing.Rectangle.Round(rectangle));
 		}
 	}
@@ -540,11 +540,11 @@ public class Button : System.Windows.Forms.Button
 		// Four quarter arcs of diameter 2*radius run clockwise: top-right, bottom-right,
 		// bottom-left, top-left. Consecutive arcs are joined by straight edges, and CloseFigure
 		// adds the top edge. The caller owns the returned path and must dispose it.
-		float num = radius * 2f;
-		graphicsPath.AddArc(rect.X + rect.Width - num, rect.Y, num, num, 270f, 90f);
-		graphicsPath.AddArc(rect.X + rect.Width - num, rect.Y + rect.Height - num, num, num, 0f, 90f);
-		graphicsPath.AddArc(rect.X, rect.Y + rect.Height - num, num, num, 90f, 90f);
-		graphicsPath.AddArc(rect.X, rect.Y, num, num, 180f, 90f);
+		float diameter = radius * 2f;
+		graphicsPath.AddArc(rect.X + rect.Width - diameter, rect.Y, diameter, diameter, 270f, 90f);
+		graphicsPath.AddArc(rect.X + rect.Width - diameter, rect.Y + rect.Height - diameter, diameter, diameter, 0f, 90f);
+		graphicsPath.AddArc(rect.X, rect.Y + rect.Height - diameter, diameter, diameter, 90f, 90f);
+		graphicsPath.AddArc(rect.X, rect.Y, diameter, diameter, 180f, 90f);
 		graphicsPath.CloseFigure();
 		return graphicsPath;
 	}
