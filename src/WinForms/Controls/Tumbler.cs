@@ -482,10 +482,10 @@ namespace telmeren.WinForms.Controls
             g.SmoothingMode = SmoothingMode.AntiAlias;
             for (int i = 0; i < Values.Count; i++)
             {
-                float Y = (i - Values.SelectedIndex) * Font.Height + Font.Height * (int)Math.Floor(n_nVisibleItems / 2d) + n_fAnimationOffset;
+                float y = (i - Values.SelectedIndex) * Font.Height + Font.Height * (int)Math.Floor(n_nVisibleItems / 2d) + n_fAnimationOffset;
                 // Rows wholly above the control are skipped; rows past the bottom are still drawn
                 // and clipped by the control.
-                if (Y > 0 - Font.Height)
+                if (y > 0 - Font.Height)
                 {
                     // Long text is cut with an ellipsis, and trailing spaces count in the measured
                     // width used for alignment.
@@ -495,12 +495,12 @@ namespace telmeren.WinForms.Controls
                     format.FormatFlags ^= System.Drawing.StringFormatFlags.LineLimit;
 
                     // +1 is to fix alignment weird issue
-                    RectangleF LayoutRect = new(new PointF(0, Y + 1), new SizeF(Width, Font.Height));
+                    RectangleF layoutRect = new(new PointF(0, y + 1), new SizeF(Width, Font.Height));
 
                     // Text is measured within the row's bounds, and the width is padded by one
                     // pixel so the aligned box does not clip the last glyph.
-                    var size = g.MeasureString(Values[i].ToString(), Font, new SizeF(LayoutRect.Width, LayoutRect.Height), format);
-                    var outputRectangle = GetAlignPlacement(TextAlignment, LayoutRect, new(size.Width + 1, size.Height));
+                    var size = g.MeasureString(Values[i].ToString(), Font, new SizeF(layoutRect.Width, layoutRect.Height), format);
+                    var outputRectangle = GetAlignPlacement(TextAlignment, layoutRect, new(size.Width + 1, size.Height));
                     // A new brush is made for each row and disposed at the end of that iteration.
                     using var brush = new System.Drawing.SolidBrush(ForeColor);
                     g.DrawString(Values[i].ToString(), Font, brush, outputRectangle, format);
@@ -545,7 +545,7 @@ namespace telmeren.WinForms.Controls
         /// </summary>
         protected virtual void DrawCenter(Graphics g)
         {
-            var rect = new RectangleF(0, (int)(n_nHeight / 2) - ((int)Font.Height / 2), Width, Font.Height);
+            var rect = new RectangleF(0, n_nHeight / 2 - Font.Height / 2, Width, Font.Height);
             using var brush = new SolidBrush(Color.FromArgb(125, n_colCenterColor));
             g.FillRectangle(brush, rect);
         }
@@ -558,8 +558,8 @@ namespace telmeren.WinForms.Controls
         protected virtual void DrawCenterLines(Graphics g)
         {
             using var pen = new Pen(this.ForeColor);
-            g.DrawLine(pen, new PointF(0, (int)(n_nHeight / 2) - ((int)Font.Height / 2)), new PointF(Width, (int)(n_nHeight / 2) - ((int)Font.Height / 2)));
-            g.DrawLine(pen, new PointF(0, (int)(n_nHeight / 2) + ((int)Font.Height / 2)), new PointF(Width, (int)(n_nHeight / 2) + ((int)Font.Height / 2)));
+            g.DrawLine(pen, new PointF(0, n_nHeight / 2 - Font.Height / 2), new PointF(Width, n_nHeight / 2 - Font.Height / 2));
+            g.DrawLine(pen, new PointF(0, n_nHeight / 2 + Font.Height / 2), new PointF(Width, n_nHeight / 2 + Font.Height / 2));
         }
 
         protected override void Dispose(bool disposing)
