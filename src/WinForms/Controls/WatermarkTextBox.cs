@@ -23,7 +23,7 @@ namespace telmeren.WinForms.Controls
         /// Reading Handle creates the native window if it does not exist yet, so the message has a
         /// target even before the control is shown.
         /// </summary>
-        private void set_watermark(string watermark)
+        private void SetWatermark(string watermark)
         {
             SendMessage(this.Handle, 0x1501, 0, watermark);
         }
@@ -45,7 +45,7 @@ namespace telmeren.WinForms.Controls
             set
             {
                 _watermarkText = value;
-                this.set_watermark(_watermarkText);
+                this.SetWatermark(_watermarkText);
             }
         }
         #endregion
